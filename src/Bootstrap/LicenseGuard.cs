@@ -218,7 +218,7 @@ namespace Bootstrap {
 
             notLegalVersionDescription = "";
             if(HarpMethods.ApplicationContext != null) {
-                if(!HarpMethods.GetDataTableFields("Games_Status").Contains("VersionNumber")) {
+                if(!HarpMethods.GetDataTableFields("RprSystemStatus_Telvalix").Contains("VersionNumber")) {
                     UpdateScriptNewVersion();
                 }
                 else {

@@ -184,7 +184,7 @@ namespace TosifiApp
 
         public static bool Authenticate()
         {
-            LoginForm f = new LoginForm();
+            RegionLoginForm f = new RegionLoginForm();
             if (f.ShowDialog() == DialogResult.OK)
             {
                 f.Dispose();
@@ -199,7 +199,7 @@ namespace TosifiApp
 
         public static bool Authenticate(object code)
         {
-            LoginForm f = new LoginForm();
+            RegionLoginForm f = new RegionLoginForm();
             if (f.ShowDialog() == DialogResult.OK)
             {
                 f.Dispose();

@@ -316,6 +316,7 @@ namespace TosifiApp
 
             regKey.SetValue("SchoolCode", schoolCode);
             regKey.SetValue("UserName", userName);
+            regKey.Close();
         }
 
         public void GetRegistry()
@@ -328,7 +329,8 @@ namespace TosifiApp
             if (regKey == null)
                 regKey = currentUserKey.CreateSubKey(regPath);
 
-            tb_SchoolCode.Text = regKey.GetValue("SchoolCode").ToString();            
+            using (regKey)
+                tb_SchoolCode.Text = regKey.GetValue("SchoolCode").ToString();            
         }
     }
 }

@@ -233,12 +233,12 @@ namespace TosifiApp
 
         }
 
-        private void bt_OK_Click(object sender, EventArgs se)
+        private void bt_OK_Click(object sender, EventArgs e)
         {
             try
             {
                 long schoolNumber = Convert.ToInt64(tb_SchoolCode.Text);
-                CheckRegistry((long)schoolNumber);
+                CheckRegistry(schoolNumber);
                 if (IsAdmin())
                 {
                     Solrenix.HarpClasses.UserManager.CurrentUser = new Solrenix.HarpClasses.UserManager(0);
@@ -289,15 +289,15 @@ namespace TosifiApp
             }
             catch (System.Data.SqlClient.SqlException)
             {
-                System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show("امکان برقراری ارتباط با پایگاه اطلاعاتی وجود ندارد! لطفا تنظیمات شبکه و پایگاه اطلاعاتی را بازبینی نمائید");
+                System.Windows.Forms.MessageBox.Show("امکان برقراری ارتباط با پایگاه اطلاعاتی وجود ندارد! لطفا تنظیمات شبکه و پایگاه اطلاعاتی را بازبینی نمائید");
             }
             catch (HelperException)
             {
-                System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show("امکان برقراری ارتباط با پایگاه اطلاعاتی وجود ندارد! لطفا تنظیمات شبکه و پایگاه اطلاعاتی را بازبینی نمائید");
+                System.Windows.Forms.MessageBox.Show("امکان برقراری ارتباط با پایگاه اطلاعاتی وجود ندارد! لطفا تنظیمات شبکه و پایگاه اطلاعاتی را بازبینی نمائید");
             }
             catch (System.Exception)
             {
-                System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show("کاربر مورد نظر قادر به ورود به این مجموعه نمیباشد، امکان دسترسی به آموزشگاه مسدود می باشد.برای اطلاع از چگونگی اضافه یا حذف کاربر ذی صلاح مستقیما با شرکت نمونه در تماس باشید" +
+                System.Windows.Forms.MessageBox.Show("کاربر مورد نظر قادر به ورود به این مجموعه نمیباشد، امکان دسترسی به آموزشگاه مسدود می باشد.برای اطلاع از چگونگی اضافه یا حذف کاربر ذی صلاح مستقیما با شرکت نمونه در تماس باشید" +
                     @"
  021-55500000"
                     );
@@ -308,11 +308,11 @@ namespace TosifiApp
         {
             string regPath = "SOFTWARE\\Solrenix\\TaraashPro";
 
-            Microsoft.Win32.RegistryKey currentUserKey = Microsoft.Win32.Registry.LocalMachine;
-            Microsoft.Win32.RegistryKey regKey = currentUserKey.OpenSubKey(regPath, true);
+            Microsoft.Win32.RegistryKey localMachineKey = Microsoft.Win32.Registry.LocalMachine;
+            Microsoft.Win32.RegistryKey regKey = localMachineKey.OpenSubKey(regPath, true);
 
             if (regKey == null)            
-                regKey = currentUserKey.CreateSubKey(regPath);            
+                regKey = localMachineKey.CreateSubKey(regPath);            
 
             regKey.SetValue("SchoolCode", schoolCode);
             regKey.SetValue("UserName", userName);
@@ -323,11 +323,11 @@ namespace TosifiApp
         {
             string regPath = "SOFTWARE\\Solrenix\\TaraashPro";
 
-            Microsoft.Win32.RegistryKey currentUserKey = Microsoft.Win32.Registry.LocalMachine;
-            Microsoft.Win32.RegistryKey regKey = currentUserKey.OpenSubKey(regPath, true);
+            Microsoft.Win32.RegistryKey localMachineKey = Microsoft.Win32.Registry.LocalMachine;
+            Microsoft.Win32.RegistryKey regKey = localMachineKey.OpenSubKey(regPath, true);
 
             if (regKey == null)
-                regKey = currentUserKey.CreateSubKey(regPath);
+                regKey = localMachineKey.CreateSubKey(regPath);
 
             using (regKey)
                 tb_SchoolCode.Text = regKey.GetValue("SchoolCode").ToString();            

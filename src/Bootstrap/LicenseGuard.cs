@@ -212,18 +212,18 @@ namespace Bootstrap {
         }
 
         public static bool CheckVersion() {
-            string notLegalVersionDescription;
+            string versionStamp;
             string[] DesktopVersionDigits, SchoolVersionDigits;
             int DesktopVersion, SchoolVersion;
 
-            notLegalVersionDescription = "";
+            versionStamp = "";
             if(HarpMethods.ApplicationContext != null) {
                 if(!HarpMethods.GetDataTableFields("RprSystemStatus_Telvalix").Contains("VersionNumber")) {
                     UpdateScriptNewVersion();
                 }
                 else {
                     try {
-                        notLegalVersionDescription = Encryption.Decrypt(
+                        versionStamp = Encryption.Decrypt(
                             HarpMethods.ApplicationContext.VersionNumber, PasswordEncodeString, SaltValueEncodeString, HashAlgorithmEncodeString, PasswordIterationsEncode, InitVectorEncodeString,
                             KeySizeEncode);
                         DesktopVersionDigits =
@@ -231,7 +231,7 @@ namespace Bootstrap {
                                 new[] { '.' },
                                 StringSplitOptions.RemoveEmptyEntries);
                         SchoolVersionDigits =
-                            notLegalVersionDescription.Split(
+                            versionStamp.Split(
                                 new[] { '.' },
                                 StringSplitOptions.RemoveEmptyEntries);
                         DesktopVersion = 0;
@@ -267,27 +267,27 @@ namespace Bootstrap {
                         }
                         if(DesktopVersion >
                            SchoolVersion) {
-                            notLegalVersionDescription = Encryption.Encrypt(
+                            versionStamp = Encryption.Encrypt(
                                 HarpMethods.Version, PasswordEncodeString, SaltValueEncodeString, HashAlgorithmEncodeString, PasswordIterationsEncode, InitVectorEncodeString, KeySizeEncode);
-                            const string namefunc = "update RprSystemStatus_Telvalix set VersionNumber = '{0}' where status_Code = {1} and TimeYear = {2} and TimeDore = {3}";
+                            const string updateStatement = "update RprSystemStatus_Telvalix set VersionNumber = '{0}' where status_Code = {1} and TimeYear = {2} and TimeDore = {3}";
                             object[] paramarray = new object[4];
-                            paramarray[0] = notLegalVersionDescription.Replace("'", "''");
+                            paramarray[0] = versionStamp.Replace("'", "''");
                             paramarray[1] = HarpMethods.ApplicationContext.SchoolCode;
                             paramarray[2] = HarpMethods.ApplicationContext.TimeYear;
                             paramarray[3] = HarpMethods.ApplicationContext.TimeDore;
-                            HarpMethods.ExecuteScript(String.Format(namefunc, paramarray));
+                            HarpMethods.ExecuteScript(String.Format(updateStatement, paramarray));
                         }
                     }
                     catch {
                         HarpMethods.ApplicationContext.VersionNumber = Encryption.Encrypt(
                             HarpMethods.Version, PasswordEncodeString, SaltValueEncodeString, HashAlgorithmEncodeString, PasswordIterationsEncode, InitVectorEncodeString, KeySizeEncode);
-                        const string namefunc = "update RprSystemStatus_Telvalix set VersionNumber = '{0}' where status_Code = {1} and TimeYear = {2} and TimeDore = {3}";
+                        const string updateStatement = "update RprSystemStatus_Telvalix set VersionNumber = '{0}' where status_Code = {1} and TimeYear = {2} and TimeDore = {3}";
                         object[] paramarray = new object[4];
                         paramarray[0] = HarpMethods.ApplicationContext.VersionNumber.Replace("'", "''");
                         paramarray[1] = HarpMethods.ApplicationContext.SchoolCode;
                         paramarray[2] = HarpMethods.ApplicationContext.TimeYear;
                         paramarray[3] = HarpMethods.ApplicationContext.TimeDore;
-                        HarpMethods.ExecuteScript(String.Format(namefunc, paramarray));
+                        HarpMethods.ExecuteScript(String.Format(updateStatement, paramarray));
                     }
                 }
             }
